@@ -17,6 +17,7 @@ namespace MyMusic.Model
 		private string _specialphoto;
 		private string _specialstyle;
 		private int? _singerid;
+		private int? _singertypeid;
 		private DateTime? _issuingdate;
 		private string _issue;
 		private int? _shownum;
@@ -52,6 +53,11 @@ namespace MyMusic.Model
 		{
 			set{ _singerid=value;}
 			get{return _singerid;}
+		}
+		public int? SingerTypeID
+		{
+			set{ _singertypeid=value;}
+			get{return _singertypeid;}
 		}
 		public DateTime? IssuingDate
 		{
