@@ -17,6 +17,7 @@ namespace SqlServer
     {
         private static string dataFolder;
         private static string schema;
+        public static readonly object Lock = new object();
         private static Dictionary<string, SqliteConnection> databases = new Dictionary<string, SqliteConnection>(StringComparer.OrdinalIgnoreCase);
 
         public static void Main(string[] args)
@@ -73,11 +74,6 @@ namespace SqlServer
                 databases.Remove(name);
                 File.Copy(path, Path.Combine(dataFolder, name + ".db"), true);
             }
-        }
-
-        public static object Lock
-        {
-            get { return databases; }
         }
     }
 }
