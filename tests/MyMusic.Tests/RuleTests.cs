@@ -43,6 +43,7 @@ namespace MyMusic.Tests
         public void PinyinInitialsUnderGB2312()
         {
             Assert.Equal("zjl-2", Utility.GetPYString("周杰伦-2"));
+            Assert.Equal("z*xy", Utility.GetPYString("张 学友"));
         }
 
         [Fact]

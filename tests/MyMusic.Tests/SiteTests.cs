@@ -56,7 +56,7 @@ namespace MyMusic.Tests
         private static int NewSpecial(string name)
         {
             MyMusic.Model.Special model = new MyMusic.Model.Special();
-            model.SpecialID = int.Parse(Common.Utils.GenCode("Special", "SpecialID"));
+            model.SpecialID = int.Parse(Common.Utils.GenCode("Special", "SpecialID")) + 1000;
             model.SpecialName = name;
             model.SingerID = 4;
             model.SingerTypeID = 2;
@@ -123,6 +123,7 @@ namespace MyMusic.Tests
         [Fact]
         public void AddStoresTheAlbumAndWritesItsPage()
         {
+            Assert.Contains("WebForm_AutoFocus('ddlSinger')", Post(Page + "?a=add", Get(Page + "?a=add"), "", new Dictionary<string, string> { { "Button2", "提交" } }));
             string name = "新专辑" + Guid.NewGuid().ToString("N");
             string page = ChooseSingerType(Page + "?a=add", "1");
             page = Post(Page + "?a=add", page, "", new Dictionary<string, string> {
@@ -143,6 +144,7 @@ namespace MyMusic.Tests
         public void EditFillsTheFormAndUpdatesTheAlbum()
         {
             int id = NewSpecial("旧名" + Guid.NewGuid().ToString("N"));
+            int? specialID = new MyMusic.DAL.Special().GetModel("ID", id).SpecialID;
             string page = Get(Page + "?a=edit&id=" + id);
             Assert.Contains("<option selected=\"selected\" value=\"4\">王菲</option>", page);
             Assert.Contains("<option selected=\"selected\" value=\"2\">粤语</option>", page);
@@ -152,6 +154,7 @@ namespace MyMusic.Tests
             Assert.Contains("alert('修改成功')", Post(Page + "?a=edit&id=" + id, page, "", new Dictionary<string, string> { { "txtSubject", name }, { "Button2", "提交" } }));
             MyMusic.Model.Special special = new MyMusic.DAL.Special().GetModel("ID", id);
             Assert.Equal(name, special.SpecialName);
+            Assert.Equal(specialID, special.SpecialID);
             Assert.Equal(7, special.ShowNum);
             Assert.Equal(new DateTime(2020, 5, 6), special.CreateDate);
             Assert.Contains(name, File.ReadAllText(Path.Combine(webRoot, "Artist/Album/4/" + special.SpecialID + ".html")));

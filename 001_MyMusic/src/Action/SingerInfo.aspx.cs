@@ -12,7 +12,7 @@ namespace MyMusic.Action
         protected void Page_Load(object sender, EventArgs e)
         {
             if(Utility.GetRequest("id")!="")
-                nSingerID = int.Parse(Utility.GetRequest("id"));
+                int.TryParse(Utility.GetRequest("id"), out nSingerID);
 
             MyMusic.BLL.Singer sBll = new MyMusic.BLL.Singer();
             MyMusic.Model.Singer sModel = new MyMusic.Model.Singer();

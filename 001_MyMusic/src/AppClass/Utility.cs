@@ -168,6 +168,8 @@ namespace MyMusic.AppClass
         {
             byte[] array = new byte[2];
             array = System.Text.Encoding.Default.GetBytes(c);
+            if (array.Length < 2)
+                return "*";
             int i = array[0] * 256 + array[1];
             if (i < 45217)
                 return "*";
@@ -322,6 +324,8 @@ namespace MyMusic.AppClass
         /// <returns></returns>
         public static string HideIP(string ip)
         {
+            if (ip.LastIndexOf(".") < 0)
+                return ip.Substring(0, ip.LastIndexOf(":")) + ":*";
             ip = ip.Substring(0, ip.LastIndexOf(".")) + ".*";
             return ip;
         } 

@@ -34,7 +34,8 @@ namespace MyMusic.ManageMent.Music
             if (Request.QueryString["id"] != null)
             {
                 nID = Convert.ToInt32(Request.QueryString["id"].ToString());
-                txtConsumeID.Text = nID.ToString();
+                if (!IsPostBack)
+                    txtConsumeID.Text = nID.ToString();
             }
             if (!IsPostBack)
             {
@@ -106,6 +107,8 @@ namespace MyMusic.ManageMent.Music
             string filter = ".jpg,.gif,.jpeg";
 
             //取扩展名
+            if (file.FileName.LastIndexOf(".") < 0)
+                return "只能上传" + filter + "类型的文件";
             filetype = file.FileName.ToLower().Substring(file.FileName.ToLower().LastIndexOf("."), file.FileName.Length - (file.FileName.ToLower().LastIndexOf(".")));
             if (filter.IndexOf(filetype) < 0)  //验证文件类型
             {
@@ -280,7 +283,8 @@ namespace MyMusic.ManageMent.Music
             #endregion
 
             #region
-            spModel.SingerID = int.Parse(ddlSinger.SelectedValue);
+            if (ddlSinger.SelectedValue != "")
+                spModel.SingerID = int.Parse(ddlSinger.SelectedValue);
             if (!spModel.SingerID.HasValue)
             {
                 ddlSinger.Focus();
@@ -322,7 +326,8 @@ namespace MyMusic.ManageMent.Music
             #endregion
 
             #region
-            spModel.SingerID = int.Parse(ddlSinger.SelectedValue);
+            if (ddlSinger.SelectedValue != "")
+                spModel.SingerID = int.Parse(ddlSinger.SelectedValue);
             if (!spModel.SingerID.HasValue )
             {
                 ddlSinger.Focus();
