@@ -68,7 +68,7 @@ case "${1:-}" in
     test)
         build
         tmp=$(mktemp -d)
-        cp -r 001_MyMusic/src "$tmp/www"
+        cp -r MyMusic/src "$tmp/www"
         cp tests/MyMusic.Tests/Probe.aspx "$tmp/www/"
         mkdir -p "$tmp/upload" && cp stubs/UploadService/UploadService.asmx "$tmp/upload/"
         serve "$tmp/www" "$tmp/upload" "$tmp/data" "$tmp/run"
@@ -76,7 +76,7 @@ case "${1:-}" in
         ;;
     start)
         build
-        serve "$PWD/001_MyMusic/src" "$PWD/stubs/UploadService" "$PWD/001_MyMusic/src/App_Data" "$PWD/.run"
+        serve "$PWD/MyMusic/src" "$PWD/stubs/UploadService" "$PWD/MyMusic/src/App_Data" "$PWD/.run"
         echo "MyMusic is on http://127.0.0.1:8080/ (Ctrl-C stops it)"
         wait
         ;;
