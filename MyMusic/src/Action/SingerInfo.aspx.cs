@@ -15,9 +15,7 @@ namespace MyMusic.Action
                 int.TryParse(Utility.GetRequest("id"), out nSingerID);
 
             MyMusic.BLL.Singer sBll = new MyMusic.BLL.Singer();
-            MyMusic.Model.Singer sModel = new MyMusic.Model.Singer();
-            
-            sModel = sBll.GetModelBySingerID(nSingerID);
+            MyMusic.Model.Singer sModel = sBll.GetModelBySingerID(nSingerID);
             Response.Write(string.Format("<img src=\"{0}\" width=\"230\" height=\"230\" />", sModel.SingerPhoto));
             
         }

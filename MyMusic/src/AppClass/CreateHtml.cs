@@ -22,8 +22,7 @@ namespace MyMusic.AppClass
             context.Put("DefaultCodeList", PublicData.DefaultCodeItem);
 
             MyMusic.BLL.SingerType sBll = new MyMusic.BLL.SingerType();
-            MyMusic.Model.SingerType sModel = new MyMusic.Model.SingerType();
-            sModel = sBll.GetModelByGenCodeCache(nSingerTypeID);
+            MyMusic.Model.SingerType sModel = sBll.GetModelByGenCodeCache(nSingerTypeID);
             string nFileName = "";
 
             System.Text.StringBuilder nHTMLFiles = new System.Text.StringBuilder();
@@ -38,8 +37,7 @@ namespace MyMusic.AppClass
         public void MakeSinger(int nSingerID)
         {
             MyMusic.BLL.Singer sBll = new MyMusic.BLL.Singer();
-            MyMusic.Model.Singer sModel = new MyMusic.Model.Singer();
-            sModel = sBll.GetModelBySingerID(nSingerID);
+            MyMusic.Model.Singer sModel = sBll.GetModelBySingerID(nSingerID);
             string nFileName = "";
 
             System.Text.StringBuilder nHTMLFiles = new System.Text.StringBuilder();
@@ -54,8 +52,7 @@ namespace MyMusic.AppClass
         public void MakeSpecial(int nSpecialID)
         {
             MyMusic.BLL.Special spBll = new MyMusic.BLL.Special();
-            MyMusic.Model.Special spModel = new MyMusic.Model.Special();
-            spModel = spBll.GetModelBySpecialID(nSpecialID);
+            MyMusic.Model.Special spModel = spBll.GetModelBySpecialID(nSpecialID);
             string nFileName = "";
 
             System.Text.StringBuilder nHTMLFiles = new System.Text.StringBuilder();
@@ -70,8 +67,7 @@ namespace MyMusic.AppClass
         public void MakePlayer(int nMusicID)
         {
             MyMusic.BLL.Music mBll = new MyMusic.BLL.Music();
-            MyMusic.Model.Music mModel = new MyMusic.Model.Music();
-            mModel = mBll.GetModelByMusicID(nMusicID);
+            MyMusic.Model.Music mModel = mBll.GetModelByMusicID(nMusicID);
             string nFileName = "";
 
             System.Text.StringBuilder nHTMLFiles = new System.Text.StringBuilder();
@@ -86,8 +82,7 @@ namespace MyMusic.AppClass
         public void MakeBangList(int nBangListID)
         {
             MyMusic.BLL.BangList bllBLL = new MyMusic.BLL.BangList();
-            MyMusic.Model.BangList bllModel = new MyMusic.Model.BangList();
-            bllModel = bllBLL.GetModelByBangListIDCache(nBangListID);
+            MyMusic.Model.BangList bllModel = bllBLL.GetModelByBangListIDCache(nBangListID);
             string nFileName = "";
 
             System.Text.StringBuilder nHTMLFiles = new System.Text.StringBuilder();

@@ -40,7 +40,7 @@ namespace MyMusic.AppClass
         /// </summary>
         public static bool IsOnline()
         {
-            if ((HttpContext.Current.Request.Cookies["User"] == null || HttpContext.Current.Request.Cookies["User"]["IsOnl"] == null || HttpContext.Current.Request.Cookies["User"]["IsOnl"].ToString() != "1"))
+            if ((HttpContext.Current.Request.Cookies["User"] == null || HttpContext.Current.Request.Cookies["User"]["IsOnl"] == null || HttpContext.Current.Request.Cookies["User"]["IsOnl"] != "1"))
             {
                 return false;
             }
@@ -59,7 +59,7 @@ namespace MyMusic.AppClass
             string retVal = "";
             if (HttpContext.Current.Request.Cookies["User"] != null && HttpContext.Current.Request.Cookies["User"]["Uname"] != null)
             {
-                retVal = HttpContext.Current.Request.Cookies["User"]["Uname"].ToString();
+                retVal = HttpContext.Current.Request.Cookies["User"]["Uname"];
             }
             return retVal;
         }
@@ -166,8 +166,7 @@ namespace MyMusic.AppClass
         //获取汉子拼音
         public static string GetPYChar(string c)
         {
-            byte[] array = new byte[2];
-            array = System.Text.Encoding.Default.GetBytes(c);
+            byte[] array = System.Text.Encoding.Default.GetBytes(c);
             if (array.Length < 2)
                 return "*";
             int i = array[0] * 256 + array[1];
@@ -253,9 +252,8 @@ namespace MyMusic.AppClass
             velocity.Init(props);
 
             NVelocity.Template temp = velocity.GetTemplate(nTempFile);
-            IContext context = sContext;
             System.IO.StringWriter sw = new System.IO.StringWriter();
-            temp.Merge(context, sw);
+            temp.Merge(sContext, sw);
             nReturnVal = sw.ToString();
 
             sw.Dispose();sw.Close();

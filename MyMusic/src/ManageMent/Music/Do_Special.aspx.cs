@@ -33,7 +33,7 @@ namespace MyMusic.ManageMent.Music
 
             if (Request.QueryString["id"] != null)
             {
-                nID = Convert.ToInt32(Request.QueryString["id"].ToString());
+                nID = Convert.ToInt32(Request.QueryString["id"]);
                 if (!IsPostBack)
                     txtConsumeID.Text = nID.ToString();
             }
@@ -192,8 +192,7 @@ namespace MyMusic.ManageMent.Music
             ddlLanguage.DataBind();
 
             MyMusic.BLL.SingerType sBll = new MyMusic.BLL.SingerType();
-            List<MyMusic.Model.SingerType> sList = new List<MyMusic.Model.SingerType>();
-            sList = sBll.GetModelList(" 1=1");
+            List<MyMusic.Model.SingerType> sList = sBll.GetModelList(" 1=1");
             ddlSingerType.DataSource = sList;
             ddlSingerType.DataTextField = "SingerTypeName";
             ddlSingerType.DataValueField = "SingerTypeID";
@@ -235,8 +234,7 @@ namespace MyMusic.ManageMent.Music
         //绑定 歌手列表
         private void BindSingerList(string nWhere)
         {
-            List<MyMusic.Model.Singer> sList = new List<MyMusic.Model.Singer>();
-            sList = sBll.GetModelList(nWhere);
+            List<MyMusic.Model.Singer> sList = sBll.GetModelList(nWhere);
             ddlSinger.DataSource = sList;
             ddlSinger.DataTextField = "SingerName";
             ddlSinger.DataValueField = "SingerID";
